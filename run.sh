@@ -1,0 +1,55 @@
+#!/usr/bin/env bash
+# GALRINEX: bash run.sh install | start | test  (see README.md)
+set -e
+cd "$(dirname "$0")"
+top=$PWD
+run=$top/.run
+
+services() {
+    mkdir -p "$run"
+    dotnet build src/GALRINEX.csproj -v q -nologo
+    cat > "$run/nginx.conf" <<CONF
+daemon off;
+pid $run/nginx.pid;
+error_log $run/nginx.log;
+events {}
+http {
+    access_log off;
+    server {
+        listen 127.0.0.1:8080;
+        root $top/src;
+        location / {
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_pass 127.0.0.1:9000;
+        }
+    }
+}
+CONF
+    trap 'kill $(jobs -p) 2>/dev/null' EXIT
+    fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 > "$run/mono.log" 2>&1 &
+    nginx -c "$run/nginx.conf" &
+    until curl -sf -o /dev/null http://127.0.0.1:8080/; do sleep 1; done
+    echo "GALRINEX en http://127.0.0.1:8080/"
+}
+
+case "$1" in
+    install)
+        apt-get update
+        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel mono-fastcgi-server4 nginx-light curl
+        ;;
+    start)
+        services
+        wait
+        ;;
+    test)
+        services
+        dotnet build tests/GALRINEX.Tests.csproj -v q -nologo
+        mono tests/bin/xunit.console.exe tests/bin/GALRINEX.Tests.dll
+        ;;
+    *)
+        echo "uso: bash run.sh install|start|test" >&2
+        exit 2
+        ;;
+esac

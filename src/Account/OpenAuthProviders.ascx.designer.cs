@@ -1,0 +1,6 @@
+namespace GALRINEX.Account {
+    
+    
+    public partial class OpenAuthProviders {
+    }
+}
