@@ -28,6 +28,9 @@ http {
 }
 CONF
     trap 'kill $(jobs -p) 2>/dev/null' EXIT
+    mkdir -p "$run/sqlserver"
+    cp stubs/sqlserver/*.tsv "$run/sqlserver/"
+    python3 stubs/sqlserver/tds.py "$run/sqlserver" > "$run/sqlserver.log" 2>&1 &
     fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 > "$run/mono.log" 2>&1 &
     nginx -c "$run/nginx.conf" &
     until curl -sf -o /dev/null http://127.0.0.1:8080/; do sleep 1; done

@@ -27,7 +27,7 @@
                 <asp:ListItem Value="0" Text="Seleccione" />
                 <asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" />
             </asp:DropDownList></p>
-        <asp:LinkButton ID="lbPreinscripcion" runat="server" Text="Preinscribirse" OnClick="lbPreinscripcion_Click" />
+        <asp:LinkButton ID="lbPreinscripcion" runat="server" Text="Enviar preinscripción" OnClick="lbPreinscripcion_Click" />
         | <a href="#" onclick="document.getElementById('modalPreinscripcion').style.display = 'none'; return false;">Cancelar</a>
     </div>
     <div id="modalMensaje" class="modal">

@@ -109,9 +109,8 @@ namespace GALRINEX
         {
             try
             {
-                // At least one parent name is required. A name of only spaces passes here and is
-                // then sent as null.
-                if(txtNombrePadre.Text == "" && txtNombreMadre.Text == "")
+                // At least one parent name is required; a name of only spaces counts as blank.
+                if(txtNombrePadre.Text.Trim() == "" && txtNombreMadre.Text.Trim() == "")
                 {
                     MostarMensaje("Error", "No puede dejar en blanco los campos: <br> Nombre del Padre <br> Nombre de la Madre <br> Ingrese al menos uno de los dos.");
                 }

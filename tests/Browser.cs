@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using System.Web;
 
 namespace GALRINEX.Tests
 {
@@ -34,7 +33,7 @@ namespace GALRINEX.Tests
         public string PostState(string page, string button, params string[] fields)
         {
             var form = Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"").Cast<Match>()
-                .ToDictionary(m => m.Groups[1].Value, m => HttpUtility.HtmlDecode(m.Groups[2].Value));
+                .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
             for (int i = 0; i < fields.Length; i += 2)
                 form[Regex.Match(Html, "[\\w$]+\\$" + fields[i] + "(?=\")").Value] = fields[i + 1];
             var submit = Regex.Matches(Html, "type=\"submit\" name=\"([^\"]+)\" value=\"([^\"]+)\"").Cast<Match>()
@@ -44,7 +43,7 @@ namespace GALRINEX.Tests
             else
                 form["__EVENTTARGET"] = Regex.Matches(Html, "__doPostBack\\(&#39;([^&]+)&#39;,&#39;&#39;\\)\">([^<]+)<").Cast<Match>()
                     .First(m => m.Groups[1].Value == button || m.Groups[2].Value == button).Groups[1].Value;
-            var action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form method=\"post\" action=\"([^\"]*)\"").Groups[1].Value);
+            var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form method=\"post\" action=\"([^\"]*)\"").Groups[1].Value);
             return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = new FormUrlEncodedContent(form) });
         }
 
