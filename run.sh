@@ -31,6 +31,13 @@ CONF
     mkdir -p "$run/sqlserver"
     cp stubs/sqlserver/*.tsv "$run/sqlserver/"
     python3 stubs/sqlserver/tds.py "$run/sqlserver" > "$run/sqlserver.log" 2>&1 &
+    if [ ! -f "$run/smtp/cert.pem" ]; then
+        mkdir -p "$run/smtp"
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
+            -keyout "$run/smtp/key.pem" -out "$run/smtp/cert.pem" 2> /dev/null
+        cert-sync --user "$run/smtp/cert.pem" > /dev/null
+    fi
+    /usr/bin/python3 stubs/smtp/smtp.py "$run/smtp" > "$run/smtp.log" 2>&1 &
     fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 > "$run/mono.log" 2>&1 &
     nginx -c "$run/nginx.conf" &
     until curl -sf -o /dev/null http://127.0.0.1:8080/; do sleep 1; done
@@ -40,7 +47,7 @@ CONF
 case "$1" in
     install)
         apt-get update
-        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel mono-fastcgi-server4 nginx-light curl
+        DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel mono-fastcgi-server4 nginx-light curl python3-aiosmtpd openssl
         ;;
     start)
         services

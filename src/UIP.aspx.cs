@@ -43,7 +43,6 @@ namespace GALRINEX
                         // Port 587 with EnableSsl upgrades the plain connection with STARTTLS.
                         using (SmtpClient smtp = new SmtpClient())
                         {
-                            smtp.Host = "smtp.gmail.com";
                             smtp.Port = 587;
                             smtp.UseDefaultCredentials = false;
                             smtp.Credentials = new NetworkCredential("buzon.solicitudes@correo.example", "<SMTP_PASSWORD>");

@@ -1,4 +1,5 @@
 using System;
+using System.Net.Mail;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using System.Web;
@@ -11,6 +12,26 @@ using GALRINEX.Models;
 
 namespace GALRINEX
 {
+    public class EmailService : IIdentityMessageService
+    {
+        /// <summary>
+        /// Sends an HTML message from and through the SMTP server of Web.config's mailSettings.
+        /// </summary>
+        public Task SendAsync(IdentityMessage message)
+        {
+            using (var mail = new MailMessage())
+            using (var smtp = new SmtpClient())
+            {
+                mail.To.Add(message.Destination);
+                mail.Subject = message.Subject;
+                mail.Body = message.Body;
+                mail.IsBodyHtml = true;
+                smtp.Send(mail);
+            }
+            return Task.FromResult(0);
+        }
+    }
+
     public class ApplicationUserManager : UserManager<ApplicationUser>
     {
         public ApplicationUserManager(UserStore<ApplicationUser> store)
@@ -20,7 +41,9 @@ namespace GALRINEX
 
         public static ApplicationUserManager Create(IdentityFactoryOptions<ApplicationUserManager> options, IOwinContext context)
         {
-            return new ApplicationUserManager(new UserStore<ApplicationUser>(context.Get<ApplicationDbContext>()));
+            var manager = new ApplicationUserManager(new UserStore<ApplicationUser>(context.Get<ApplicationDbContext>()));
+            manager.EmailService = new EmailService();
+            return manager;
         }
     }
 
@@ -55,6 +78,16 @@ namespace GALRINEX
         public static string GetUserIdFromRequest(HttpRequest request)
         {
             return request.QueryString[UserIdKey];
+        }
+
+        /// <summary>
+        /// The absolute Account/Confirm link for a registration, with the code and user id under the
+        /// names that GetCodeFromRequest and GetUserIdFromRequest read.
+        /// </summary>
+        public static string GetUserConfirmationRedirectUrl(string code, string userId, HttpRequest request)
+        {
+            var path = "/Account/Confirm?" + CodeKey + "=" + HttpUtility.UrlEncode(code) + "&" + UserIdKey + "=" + HttpUtility.UrlEncode(userId);
+            return new Uri(request.Url, path).AbsoluteUri;
         }
 
         /// <summary>
