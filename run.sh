@@ -33,7 +33,8 @@ CONF
     python3 stubs/sqlserver/tds.py "$run/sqlserver" > "$run/sqlserver.log" 2>&1 &
     if [ ! -f "$run/smtp/cert.pem" ]; then
         mkdir -p "$run/smtp"
-        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=localhost -addext subjectAltName=DNS:localhost \
+        # A subject of its own, so Mono does not check it against another checkout's certificate.
+        openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=localhost/O=GALRINEX $(date +%s%N)" -addext subjectAltName=DNS:localhost \
             -keyout "$run/smtp/key.pem" -out "$run/smtp/cert.pem" 2> /dev/null
         cert-sync --user "$run/smtp/cert.pem" > /dev/null
     fi
