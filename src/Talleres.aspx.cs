@@ -76,7 +76,7 @@ namespace GALRINEX
             }
             catch (Exception ex)
             {
-                MostarMensaje("Error", "Error en Preinscripción "+ex.ToString());
+                MostarMensaje("Error", "Error en Preinscripción "+ex.Message);
             }
         }
 
@@ -147,7 +147,7 @@ namespace GALRINEX
            }
             catch (Exception ex)
             {
-                MostarMensaje("Error", "Error en Preinscripción "+ex.ToString());
+                MostarMensaje("Error", "Error en Preinscripción "+ex.Message);
             }
         }
     }

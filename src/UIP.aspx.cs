@@ -5,6 +5,8 @@ using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using System.Net.Mail;
 using System.Net;
+using System.Net.Configuration;
+using System.Configuration;
 using GALRINEX.Clases;
 
 namespace GALRINEX
@@ -45,7 +47,7 @@ namespace GALRINEX
                         {
                             smtp.Port = 587;
                             smtp.UseDefaultCredentials = false;
-                            smtp.Credentials = new NetworkCredential("buzon.solicitudes@correo.example", "<SMTP_PASSWORD>");
+                            smtp.Credentials = new NetworkCredential("buzon.solicitudes@correo.example", ((SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp")).Network.Password);
                             smtp.EnableSsl = true;
 
                             // A failed send throws; the catch shows the message and the fields

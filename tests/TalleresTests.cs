@@ -77,21 +77,24 @@ namespace GALRINEX.Tests
         }
 
         [Fact]
-        public void UnknownWorkshopGivesTheProceduresError()
+        public void UnknownWorkshopOrShortHourGivesOnlyTheError()
         {
             var table = File.ReadAllText(Talleres);
             Browser browser;
             try
             {
-                File.AppendAllText(Talleres, "99\t01/03/2027\tSala temporal\t08:00:00\n");
+                File.AppendAllText(Talleres, "99\t01/03/2027\tSala temporal\t8:00\n");
                 browser = Choose(99);
             }
             finally
             {
                 File.WriteAllText(Talleres, table);
             }
+            Assert.Contains("Error en Preinscripción", browser.Html);
+            Assert.DoesNotContain("btnPre_Click", browser.Html);
             browser.Post("Enviar preinscripción", "txtNombrePadre", "Juan", "ddlCantidad", "1");
             Assert.Contains("Al intentar almacenar Preinscripción <br>Error: El taller no existe", browser.Html);
+            Assert.DoesNotContain("lbPreinscripcion_Click", browser.Html);
             Assert.DoesNotContain("Reservado", browser.Html);
         }
 

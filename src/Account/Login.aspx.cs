@@ -51,7 +51,7 @@ namespace GALRINEX.Account
                         // RememberMe goes as "True" or "False"; the true argument ends the
                         // response right after the redirect.
                         Response.Redirect(String.Format("/Account/TwoFactorAuthenticationSignIn?ReturnUrl={0}&RememberMe={1}", 
-                                                        Request.QueryString["ReturnUrl"],
+                                                        HttpUtility.UrlEncode(Request.QueryString["ReturnUrl"]),
                                                         RememberMe.Checked),
                                           true);
                         break;
