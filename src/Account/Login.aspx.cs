@@ -32,7 +32,6 @@ namespace GALRINEX.Account
             if (IsValid)
             {
                 // Validar el usuario con contraseña
-                var manager = Context.GetOwinContext().GetUserManager<ApplicationUserManager>();
                 var signinManager = Context.GetOwinContext().GetUserManager<ApplicationSignInManager>();
 
                 // Esto no cuenta los errores de inicio de sesión para el bloqueo de cuenta

@@ -20,8 +20,6 @@ namespace GALRINEX.Clases
         {
             Respuesta resp = new Respuesta();
 
-            SqlDataAdapter da = new SqlDataAdapter();
-            DataSet ds = new DataSet();
             DataTable dt = new DataTable();
 
             try

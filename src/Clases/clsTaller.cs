@@ -23,8 +23,6 @@ namespace GALRINEX.Clases
         public Respuesta ConsultaTalleres()
         {
             Respuesta resp = new Respuesta();
-            SqlDataAdapter da = new SqlDataAdapter();
-            DataSet ds = new DataSet();
             DataTable dt = new DataTable();
 
             try
@@ -105,8 +103,6 @@ namespace GALRINEX.Clases
         public Respuesta Preinscripcion(int IDTaller, string Telefono, int Cantidad, string NombrePadre = null, string NombreMadre = null, string Correo = null)
         {
             Respuesta resp = new Respuesta();
-            SqlDataAdapter da = new SqlDataAdapter();
-            DataSet ds = new DataSet();
             DataTable dt = new DataTable();
 
             try
