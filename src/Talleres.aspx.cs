@@ -120,10 +120,7 @@ namespace GALRINEX
                 }
                 else
                 {
-                    string nombrePadre = txtNombrePadre.Text;
-                    string nombreMadre = txtNombreMadre.Text;
                     string telefono = txtTelefono.Text;
-                    string correo = txtCorreo.Text;
                     int cantidad = Convert.ToInt32(ddlCantidad.SelectedValue);
 
                     // A lost session leaves TALLERID null and throws, caught below. Blank optional
