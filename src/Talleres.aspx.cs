@@ -94,11 +94,11 @@ namespace GALRINEX
             ClientScript.RegisterStartupScript(this.GetType(), "Modal", script, true);
         }
 
-        protected void MostarPreinscripcion(string Fecha, string Lugar)
+        protected void MostarPreinscripcion(string Titulo, string Mensaje)
         {
             string script;
-            lblTituloModalPre.Text = Fecha;
-            lblContenidoModalPre.Text = Lugar;
+            lblTituloModalPre.Text = Titulo;
+            lblContenidoModalPre.Text = Mensaje;
             script = "MostrarModalPreinscripcion();";
             // Uses the same "Modal" key as MostarMensaje, so only the first of the two registered
             // in a response runs.
